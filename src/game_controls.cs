@@ -43,8 +43,8 @@ public class game_controls : MonoBehaviour
         game_active = false;
         gate_position = 60.0f;
 
-        // Lays out the ten gates 20 units apart from z 60, so the first spans z 60 to 240 and
-        // gate_position ends at 240, the slot for the next recycled gate.
+        // Lays out the ten gates 20 units apart from z 60, so they stand at z 60 to 240 and
+        // gate_position ends at 260, the slot for the next recycled gate.
         for (int _x = 0; _x < 10; _x++)
         {
             _gate[_x].setup_wheel(gate_position, UnityEngine.Random.Range(0, 360));
